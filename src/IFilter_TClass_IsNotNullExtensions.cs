@@ -71,9 +71,7 @@ namespace GaltaZa.ExpressionBuilder
         public static IFilter<TClass> IsNotNull<TClass, TPropertyType>(this IFilter<TClass> filter,
             string propertyExpression, Connector connector) where TClass : class
         {
-            // Add gets both TClass and TPropertyType explicitly here, unlike the neighbouring
-            // string overloads.
-            return filter.Add<TClass, TPropertyType>(propertyExpression, new IsNotNull(), Array.Empty<TPropertyType>(), connector: connector);
+            return filter.Add<TPropertyType>(propertyExpression, new IsNotNull(), Array.Empty<TPropertyType>(), connector: connector);
         }
     }
 }

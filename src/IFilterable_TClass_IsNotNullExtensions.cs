@@ -73,9 +73,7 @@ namespace GaltaZa.ExpressionBuilder
         public static IFilterable<TClass> IsNotNull<TClass, TPropertyType>(this IFilterable<TClass> filter,
             string propertyExpression, Connector connector) where TClass : class
         {
-            // This overload names both TClass and TPropertyType on Add, while the other string
-            // overloads name only TPropertyType.
-            return filter.Add<TClass, TPropertyType>(propertyExpression, new IsNotNull(), Array.Empty<TPropertyType>(), connector: connector);
+            return filter.Add<TPropertyType>(propertyExpression, new IsNotNull(), Array.Empty<TPropertyType>(), connector: connector);
         }
     }
 }

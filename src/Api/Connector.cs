@@ -1,0 +1,8 @@
+namespace GaltaZa.ExpressionBuilder.Api
+{
+    public enum Connector
+    {
+        AndConnector,
+        OrConnector
+    }
+}

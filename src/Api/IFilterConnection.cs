@@ -1,0 +1,9 @@
+namespace GaltaZa.ExpressionBuilder.Api
+{
+    public interface IFilterConnection
+    {
+        IFilter And();
+
+        IFilter Or();
+    }
+}

@@ -1,0 +1,9 @@
+namespace GaltaZa.ExpressionBuilder.Api
+{
+    public interface IFilterableConnection
+    {
+        IFilterable And();
+
+        IFilterable Or();
+    }
+}

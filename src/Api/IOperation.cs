@@ -1,0 +1,10 @@
+using System;
+using System.Linq.Expressions;
+
+namespace GaltaZa.ExpressionBuilder.Api
+{
+    public interface IOperation
+    {
+        Expression GetExpression(Expression member, Array values);
+    }
+}

@@ -1,0 +1,9 @@
+namespace GaltaZa.ExpressionBuilder.Api
+{
+    public interface IQueryFilterableConnection
+    {
+        IQueryFilterable And();
+
+        IQueryFilterable Or();
+    }
+}
