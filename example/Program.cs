@@ -19,3 +19,10 @@ foreach (Person person in people.Where(filter.BuildExpression().Compile()))
 {
     Console.WriteLine($"{person.Name} {person.Email} {person.Phone}");
 }
+
+var query = new QueryFilterable(people.AsQueryable());
+query.IsNotNull("Email").And().IsNotNull((Person p) => p.Phone);
+foreach (Person person in query.BuildQuery())
+{
+    Console.WriteLine($"query: {person.Name} {person.Email} {person.Phone}");
+}

@@ -53,6 +53,14 @@ namespace GaltaZa.ExpressionBuilder.Tests
         }
 
         [Fact]
+        public void IQueryFilterableJob()
+        {
+            var filter = new QueryFilterable(People.AsQueryable());
+            filter.IsNotNull("Name", Connector.AndConnector).IsNotNull((Person p) => p.Email);
+            Assert.Equal(new[] { Both }, filter.BuildQuery().Cast<Person>());
+        }
+
+        [Fact]
         public void StatementsJoinLeftToRight()
         {
             Assert.Equal(People, Kept(new Filter<Person>()));
